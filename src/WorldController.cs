@@ -69,6 +69,7 @@ public class WorldController : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+		if (!BannerAd.created) StartCoroutine (BannerAd.startBanner ());
 		GameSpeed = hardSpeed;
 
 		// PrevTime carries elapsed time over after a lost life, so the clock continues instead of
@@ -410,6 +411,7 @@ public class WorldController : MonoBehaviour {
 			Timespan = 0;
 			lives = 1;
 			level = 1;
+			lastLevel = 1;
 			GameSpeed = hardSpeed;
 		}
 		StartTime = Time.time - PrevTime;
