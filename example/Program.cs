@@ -15,7 +15,7 @@ static class Program {
 	static void Main (string[] args) {
 		int seed;
 		WorldController world = Scene.Load (args.Length > 0 && int.TryParse (args [0], out seed) ? seed : Environment.TickCount);
-		Frames (1);
+		Scene.Frames (1);
 		bool quit = Show (world);
 		string line;
 		while (!quit && (line = Console.ReadLine ()) != null) {
@@ -31,13 +31,11 @@ static class Program {
 		string arg = words.Length == 2 ? words [1] : null;
 		int count;
 		if (command == "tap" && words.Length == 1) {
-			Engine.touching = true;
-			Frames (1);
-			Engine.touching = false;
+			Scene.Tap ();
 			return true;
 		}
 		if (command == "wait" && int.TryParse (arg, out count) && count >= 0) {
-			Frames (count);
+			Scene.Frames (count);
 			return true;
 		}
 		if (command == "click" && buttons.Contains (arg))
@@ -50,13 +48,8 @@ static class Program {
 			LocalUser.SignOut ();
 		else
 			return false;
-		Frames (1);
+		Scene.Frames (1);
 		return true;
-	}
-
-	static void Frames (int count) {
-		for (int i = 0; i < count; i++)
-			Engine.Step (1f / 60);
 	}
 
 	// Prints what the game asked of the engine and plug-ins since the last command, then the screen.

@@ -39,6 +39,19 @@ public static class Scene {
 		return world;
 	}
 
+	// Runs frames of 1/60 s.
+	public static void Frames (int count) {
+		for (int i = 0; i < count; i++)
+			Engine.Step (1f / 60);
+	}
+
+	// A frame with the touch down, then released.
+	public static void Tap () {
+		Engine.touching = true;
+		Frames (1);
+		Engine.touching = false;
+	}
+
 	static GameObject Make (string tag, bool inScene) {
 		return new GameObject (tag, inScene) { tag = tag };
 	}

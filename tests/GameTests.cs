@@ -17,24 +17,13 @@ public class GameTests {
 	readonly WorldController world = Scene.Load (1);
 
 	public GameTests () {
-		Frames (1);
-	}
-
-	static void Frames (int count) {
-		for (int i = 0; i < count; i++)
-			Engine.Step (1f / 60);
-	}
-
-	static void Tap () {
-		Engine.touching = true;
-		Frames (1);
-		Engine.touching = false;
+		Scene.Frames (1);
 	}
 
 	// Starts a run and lets the bird fall onto the ground and the explosion's second pass.
 	static void Crash () {
-		Tap ();
-		Frames (180);
+		Scene.Tap ();
+		Scene.Frames (180);
 	}
 
 	static bool Shown (string tag) {
@@ -59,28 +48,28 @@ public class GameTests {
 	[Fact]
 	public void TapStartsARunOnlyOnceRestartIsSet () {
 		GameObject.FindGameObjectWithTag ("RewardPanel").transform.localScale = new Vector3 (1, 1, 1);
-		Tap ();
+		Scene.Tap ();
 		Assert.True (world.running);
 		Assert.False (Shown ("TapAnywhere"));
 		Assert.False (Shown ("RewardPanel"));
 		Assert.True (Shown ("PauseButton"));
-		Frames (180);
-		Tap ();
+		Scene.Frames (180);
+		Scene.Tap ();
 		Assert.False (world.running);
 		world.resetGame ();
-		Tap ();
+		Scene.Tap ();
 		Assert.False (world.running);
-		Frames (2);
-		Tap ();
+		Scene.Frames (2);
+		Scene.Tap ();
 		Assert.True (world.running);
 	}
 
 	[Fact]
 	public void RunningFramesShowTimePointsLevelAndScrollTheWorld () {
-		Tap ();
+		Scene.Tap ();
 		world.Timespan = 3725;
 		world.Points = 45;
-		Frames (1);
+		Scene.Frames (1);
 		Assert.Equal ("01:02:05", TextOf ("TimeBox"));
 		Assert.Equal ("45", TextOf ("PointBox"));
 		Assert.Equal (3, world.level);
@@ -88,48 +77,48 @@ public class GameTests {
 		// A tap every half second holds the bird between the obstacles' heights.
 		GameObject coin = null, obstacle = null;
 		for (int i = 0; i < 20 && !(coin && obstacle); i++) {
-			Tap ();
-			Frames (29);
+			Scene.Tap ();
+			Scene.Frames (29);
 			coin = GameObject.FindGameObjectWithTag ("Coin");
 			obstacle = GameObject.FindGameObjectWithTag ("Obstacle");
 		}
 		float coinX = coin.transform.position.x, obstacleX = obstacle.transform.position.x;
-		Frames (1);
+		Scene.Frames (1);
 		Assert.Equal (coinX - world.GameSpeed, coin.transform.position.x, 3);
 		Assert.Equal (obstacleX - world.GameSpeed, obstacle.transform.position.x, 3);
 	}
 
 	[Fact]
 	public void PlayerFlapsTakesCoinsAndCrashesOnTheGround () {
-		Tap ();
+		Scene.Tap ();
 		GameObject player = GameObject.FindGameObjectWithTag ("GameController");
 		Assert.True (player.transform.position.y > 1);
 		world.Coin.transform.position = player.transform.position;
 		GameObject coin = (GameObject)Object.Instantiate (world.Coin);
-		Frames (1);
+		Scene.Frames (1);
 		Assert.Equal (1, world.Points);
 		Assert.False (coin);
-		Frames (30);
+		Scene.Frames (30);
 		Assert.True (player.transform.position.y < 1);
-		Frames (60);
+		Scene.Frames (60);
 		Assert.False (world.running);
 		Assert.Equal (0, player.transform.localScale.x);
 	}
 
 	[Fact]
 	public void CrashLosesALifeAndEndsTheGameAtNone () {
-		Tap ();
-		Frames (90);
+		Scene.Tap ();
+		Scene.Frames (90);
 		Assert.Equal (2, BannerAd.banner.loads);
 		Assert.Contains ("sound Explosion", Engine.events);
 		Assert.False (Shown ("GameOver"));
-		Frames (60);
+		Scene.Frames (60);
 		Assert.True (Shown ("GameOver"));
 		Assert.False (Shown ("SubmitScoreButton"));
 
 		world.startRewardVideo ();
 		RewardBasedVideoAd.Instance.End (true);
-		Frames (2);
+		Scene.Frames (2);
 		world.Points = 7;
 		GameObject player = GameObject.FindGameObjectWithTag ("GameController");
 		int lives = int.Parse (TextOf ("LifeBox"));
@@ -150,11 +139,11 @@ public class GameTests {
 
 	[Fact]
 	public void NewGameBringsBackFirstRunValues () {
-		Tap ();
+		Scene.Tap ();
 		world.Points = 45;
-		Frames (180);
+		Scene.Frames (180);
 		world.resetGame ();
-		Frames (3);
+		Scene.Frames (3);
 		Assert.Equal (0, world.Points);
 		Assert.Equal (0, world.Timespan);
 		Assert.Equal ("1", TextOf ("LifeBox"));
@@ -163,32 +152,32 @@ public class GameTests {
 		Assert.Equal (0.15f, world.GameSpeed);
 		Assert.False (Shown ("GameOver"));
 		Assert.True (Shown ("TapAnywhere"));
-		Tap ();
+		Scene.Tap ();
 		Assert.True (world.running);
 		world.Points = 45;
-		Frames (1);
+		Scene.Frames (1);
 		Assert.Equal (0.1545f, world.GameSpeed, 4);
 	}
 
 	[Fact]
 	public void PauseStopsARunAndATapResumesIt () {
-		Tap ();
-		Frames (10);
+		Scene.Tap ();
+		Scene.Frames (10);
 		float time = world.Timespan;
 		world.PauseGame ();
-		Frames (30);
+		Scene.Frames (30);
 		Assert.False (world.running);
 		Assert.Equal (time, world.Timespan);
 		Assert.True (Shown ("TapAnywhere"));
 		Assert.False (Shown ("PauseButton"));
-		Tap ();
+		Scene.Tap ();
 		Assert.True (world.running);
 		Assert.False (Shown ("TapAnywhere"));
 		Assert.True (Shown ("PauseButton"));
 		// After the game is over, pausing does nothing, so a tap does not resume.
-		Frames (180);
+		Scene.Frames (180);
 		world.PauseGame ();
-		Tap ();
+		Scene.Tap ();
 		Assert.False (world.running);
 	}
 
@@ -206,7 +195,7 @@ public class GameTests {
 
 		world.startRewardVideo ();
 		RewardBasedVideoAd.Instance.End (true);
-		Frames (2);
+		Scene.Frames (2);
 		string lives = TextOf ("LifeBox");
 		Assert.Contains (lives, new[] { "2", "3" });
 		Assert.Equal ("You received " + lives + " Lives!", TextOf ("RewardText"));
