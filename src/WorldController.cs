@@ -285,7 +285,7 @@ public class WorldController : MonoBehaviour {
 	{
 		randomizeObsticle(ref groundSpawnTime);
 		lastObSpawn = Timespan;
-		int pick = Random.Range (0, GroundCollidables.Length - 1);
+		int pick = Random.Range (0, GroundCollidables.Length);
 		GameObject instance = GroundCollidables [pick];
 		// The integer Range excludes its max, so y is -0.1, -1.1 or -2.1.
 		int yPick = Random.Range (0, 3);
@@ -296,7 +296,7 @@ public class WorldController : MonoBehaviour {
 	{
 		randomizeObsticle(ref skySpawnTime);
 		lastObSpawn = Timespan;
-		int pick = Random.Range (0, SkyCollidables.Length - 1);
+		int pick = Random.Range (0, SkyCollidables.Length);
 		GameObject instance = SkyCollidables [pick];
 
 		int yPick = Random.Range (0, 3);
@@ -495,10 +495,11 @@ public class WorldController : MonoBehaviour {
 		GameObject.FindGameObjectWithTag ("LoadingPanel").transform.localScale = new Vector3 (1f, 1f, 1f);
 		string adUnitId = "YOUR_REWARDED_AD_UNIT_ID";
 		// Handlers are attached only once, because RewardBasedVideoAd.Instance is shared and
-		// repeated calls would otherwise stack them.
+		// repeated calls would otherwise stack them; OnDestroy removes them.
 		if (!videoInstanced) {
 			video = RewardBasedVideoAd.Instance;
 			video.OnAdLoaded += videoLoaded;
+			video.OnAdFailedToLoad += videoFailed;
 			video.OnAdRewarded += rewardUser;
 			video.OnAdClosed += punishUser;
 
@@ -513,6 +514,21 @@ public class WorldController : MonoBehaviour {
 	{
 		video.Show ();
 		GameObject.FindGameObjectWithTag ("LoadingPanel").transform.localScale = new Vector3 (0f, 0f, 0f);
+	}
+
+	public void videoFailed(object sender, AdFailedToLoadEventArgs e)
+	{
+		GameObject.FindGameObjectWithTag ("LoadingPanel").transform.localScale = new Vector3 (0f, 0f, 0f);
+		GameObject.FindGameObjectWithTag ("GameOver").transform.localScale = new Vector3 (1f, 1f, 1f);
+	}
+
+	void OnDestroy () {
+		if (videoInstanced) {
+			video.OnAdLoaded -= videoLoaded;
+			video.OnAdFailedToLoad -= videoFailed;
+			video.OnAdRewarded -= rewardUser;
+			video.OnAdClosed -= punishUser;
+		}
 	}
 
 	public void rewardUser(object sender, System.EventArgs e)

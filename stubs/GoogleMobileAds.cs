@@ -1,6 +1,7 @@
 // Stand-in for the ads SDK (the GoogleMobileAds.Api types that src/ uses but does not hold): no ad
-// is fetched. A banner counts the ads loaded into it; a reward video loads at once, and End, the
-// host's side only, is the player watching it to the end or closing it early.
+// is fetched. A banner counts the ads loaded into it; a reward video loads at once, or fails while
+// offline is set, and End, the host's side only, is the player watching it to the end or closing it
+// early.
 using System;
 
 namespace GoogleMobileAds.Api {
@@ -47,16 +48,22 @@ namespace GoogleMobileAds.Api {
 		internal static RewardBasedVideoAd instance;
 		public bool loaded;
 		public bool shown;
+		public bool offline;
 
 		public static RewardBasedVideoAd Instance {
 			get { return instance ?? (instance = new RewardBasedVideoAd ()); }
 		}
 
 		public event EventHandler OnAdLoaded;
+		public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
 		public event EventHandler OnAdRewarded;
 		public event EventHandler OnAdClosed;
 
 		public void LoadAd (AdRequest request, string adUnitId) {
+			if (offline) {
+				OnAdFailedToLoad?.Invoke (this, new AdFailedToLoadEventArgs ());
+				return;
+			}
 			loaded = true;
 			OnAdLoaded?.Invoke (this, EventArgs.Empty);
 		}

@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine (UnityEngine, UnityEngine.UI, UnityEngine.SceneManagement and
 // UnityEngine.SocialPlatforms), which is not on these machines: a plain scene of GameObjects and
-// their components, frames, coroutines, box-collider triggers, and a record of what the game asked
-// of the engine. Engine, LocalUser.SignOut and the GameObject prefab flag are the host's side only.
+// their components, frames, coroutines, box-collider triggers, OnDestroy, and a record of what the
+// game asked of the engine. Engine, LocalUser.SignOut and the GameObject prefab flag are the host's
+// side only.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -83,6 +84,8 @@ namespace UnityEngine {
 		}
 
 		internal void Kill () {
+			foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour> ())
+				Engine.Call (behaviour, "OnDestroy");
 			destroyed = true;
 			Engine.scene.Remove (this);
 			foreach (Component component in components)
@@ -364,7 +367,7 @@ namespace UnityEngine {
 		}
 
 		// Unity scripts declare these private, so they are found by reflection.
-		static void Call (MonoBehaviour behaviour, string method, params object[] args) {
+		internal static void Call (MonoBehaviour behaviour, string method, params object[] args) {
 			MethodInfo found = behaviour.GetType ().GetMethod (method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			if (found != null)
 				found.Invoke (behaviour, BindingFlags.DoNotWrapExceptions, null, args, null);

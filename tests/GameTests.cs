@@ -86,6 +86,17 @@ public class GameTests {
 		Scene.Frames (1);
 		Assert.Equal (coinX - world.GameSpeed, coin.transform.position.x, 3);
 		Assert.Equal (obstacleX - world.GameSpeed, obstacle.transform.position.x, 3);
+		// The last ground and sky obstacle prefabs are picked too; the bird is moved clear of them.
+		world.GroundCollidables [1].name = "LastGround";
+		world.SkyCollidables [1].name = "LastSky";
+		GameObject.FindGameObjectWithTag ("GameController").transform.position = new Vector3 (-100, 0, 0);
+		HashSet<string> spawned = new HashSet<string> ();
+		for (int i = 0; i < 1200; i++) {
+			Scene.Frames (1);
+			spawned.UnionWith (Engine.scene.Select (g => g.name));
+		}
+		Assert.Contains ("LastGround", spawned);
+		Assert.Contains ("LastSky", spawned);
 	}
 
 	[Fact]
@@ -185,6 +196,12 @@ public class GameTests {
 	public void RewardVideoWatchedGivesLivesAndClosedEarlyNone () {
 		world.Points = 5;
 		Crash ();
+		// A video that fails to load brings the game-over panel back.
+		RewardBasedVideoAd.Instance.offline = true;
+		world.startRewardVideo ();
+		Assert.False (Shown ("LoadingPanel"));
+		Assert.True (Shown ("GameOver"));
+		RewardBasedVideoAd.Instance.offline = false;
 		world.startRewardVideo ();
 		Assert.True (RewardBasedVideoAd.Instance.shown);
 		Assert.False (Shown ("GameOver"));
@@ -203,6 +220,11 @@ public class GameTests {
 		Assert.Null (MobileNativePopups.dialog);
 		Assert.Equal (5, world.Points);
 		Assert.False (Shown ("GameOver"));
+		// A destroyed controller, as when the scene is left, no longer gets the shared video's events.
+		Object.Destroy (world.gameObject);
+		Scene.Frames (1);
+		RewardBasedVideoAd.Instance.LoadAd (new AdRequest.Builder ().Build (), "unit");
+		Assert.False (RewardBasedVideoAd.Instance.shown);
 	}
 
 	[Fact]
