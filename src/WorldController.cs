@@ -325,25 +325,25 @@ public class WorldController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Formats play time as hours:minutes:seconds. Here seconds holds whole minutes and mins whole
-	/// hours. For example, 3725 s gives "01:02:05" and 42.7 s gives "00:00:42".
+	/// Formats play time as hours:minutes:seconds. For example, 3725 s gives "01:02:05" and 42.7 s
+	/// gives "00:00:42".
 	/// </summary>
 	string parseTime()
 	{
-		float seconds = 0;
-		float remainingTime = Timespan;
-		float mins = 0;
-		if (remainingTime / 60f >= 1f)
+		float minutes = 0;
+		float seconds = Timespan;
+		float hours = 0;
+		if (seconds / 60f >= 1f)
 		{
-			remainingTime = Timespan % 60;
-			seconds = Mathf.Floor (Timespan / 60);
-			if (seconds / 60f >= 1f)
+			seconds = Timespan % 60;
+			minutes = Mathf.Floor (Timespan / 60);
+			if (minutes / 60f >= 1f)
 			{
-				mins = Mathf.Floor (seconds / 60f);
-				seconds = seconds % 60;
+				hours = Mathf.Floor (minutes / 60f);
+				minutes = minutes % 60;
 			}
 		}
-		return mins.ToString("00") + ":" + seconds.ToString("00") + ":" + Mathf.Floor (remainingTime).ToString("00");
+		return hours.ToString("00") + ":" + minutes.ToString("00") + ":" + Mathf.Floor (seconds).ToString("00");
 	}
 
 	public void crash()
