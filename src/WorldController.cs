@@ -120,7 +120,7 @@ public class WorldController : MonoBehaviour {
 		// rebuild are ignored.
 		if (Input.GetMouseButton(0))
 		{
-			if ((restart && !running))
+			if (restart && !running)
 			{
 				GameObject.FindGameObjectWithTag("RewardPanel").transform.localScale = new Vector3(0f, 0f, 0f);
 			GameObject.FindGameObjectWithTag ("TapAnywhere").transform.localScale = new Vector3 (0f, 0f, 0f);
@@ -141,7 +141,7 @@ public class WorldController : MonoBehaviour {
 		// them.
 		if (Input.GetMouseButton(0))
 		{
-			if ((paused && !running))
+			if (paused && !running)
 			{
 				running = true;
 				paused = false;
@@ -165,13 +165,13 @@ public class WorldController : MonoBehaviour {
 			// Integer division gives one level per 20 points, e.g. 45 points gives level 3, so
 			// GameSpeed = 0.15 + 0.0015 * 3 = 0.1545. The cap of 150 limits GameSpeed to 0.375.
 			if (Points / 20 > 0) {
-				level = int.Parse (Mathf.Round (Points / 20 + 1).ToString ());
+				level = Points / 20 + 1;
 				if (level != lastLevel) {
-					int delta = level;
-					if (delta > 150)
-						delta = 150;
-					GameSpeed = hardSpeed + (0.0015f * delta);
-					lastLevel = delta;
+					int speedLevel = level;
+					if (speedLevel > 150)
+						speedLevel = 150;
+					GameSpeed = hardSpeed + (0.0015f * speedLevel);
+					lastLevel = speedLevel;
 				}
 			}
 

@@ -183,10 +183,6 @@ namespace UnityEngine {
 		public static float Floor (float f) {
 			return (float)Math.Floor (f);
 		}
-
-		public static float Round (float f) {
-			return (float)Math.Round (f);
-		}
 	}
 
 	public static class Time {
