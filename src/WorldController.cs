@@ -176,8 +176,8 @@ public class WorldController : MonoBehaviour {
 			}
 
 			//Handle grounds
-			GameObject[] workingArray = activeGrounds.ToArray ();
-			foreach (GameObject ground in workingArray) {
+			GameObject[] grounds = activeGrounds.ToArray ();
+			foreach (GameObject ground in grounds) {
 				if (!ground) {
 					activeGrounds.Remove (ground);
 				} else {
@@ -196,8 +196,8 @@ public class WorldController : MonoBehaviour {
 			}
 
 			//Handle Backgrounds
-			GameObject[] workingArray2 = activeBackgrounds.ToArray ();
-			foreach (GameObject Background in workingArray2) {
+			GameObject[] backgrounds = activeBackgrounds.ToArray ();
+			foreach (GameObject Background in backgrounds) {
 				if (!Background) {
 					activeBackgrounds.Remove (Background);
 				} else {
@@ -214,24 +214,24 @@ public class WorldController : MonoBehaviour {
 			}
 
 			//Handle Coins
-			GameObject[] workingArray3 = activeCoins.ToArray ();
-			foreach (GameObject Background in workingArray3) {
-				if (!Background) {
-					activeCoins.Remove (Background);
+			GameObject[] coins = activeCoins.ToArray ();
+			foreach (GameObject coin in coins) {
+				if (!coin) {
+					activeCoins.Remove (coin);
 				} else {
-					Background.transform.position = new Vector3 (Background.transform.position.x - GameSpeed, Background.transform.position.y, Background.transform.position.z);
+					coin.transform.position = new Vector3 (coin.transform.position.x - GameSpeed, coin.transform.position.y, coin.transform.position.z);
 					// Coins spin 5 degrees per frame about the y axis.
-					Background.transform.rotation = Quaternion.Euler (new Vector3 (Background.transform.rotation.eulerAngles.x, Background.transform.rotation.eulerAngles.y + 5, Background.transform.rotation.eulerAngles.z));
+					coin.transform.rotation = Quaternion.Euler (new Vector3 (coin.transform.rotation.eulerAngles.x, coin.transform.rotation.eulerAngles.y + 5, coin.transform.rotation.eulerAngles.z));
 					// Screen.width / 100 is integer division: at 1080 px this gives 10, so coins
 					// are removed below x = -15.
-					if (Background.transform.position.x < (Screen.width / 100) * -1 - 5) {
-						Destroy (Background);
+					if (coin.transform.position.x < (Screen.width / 100) * -1 - 5) {
+						Destroy (coin);
 					}
 				}
 			}
 			//skyCollidable
-			GameObject[] workingArray4 = activeSkyCollidables.ToArray ();
-			foreach (GameObject workingObject in workingArray4) {
+			GameObject[] skyCollidables = activeSkyCollidables.ToArray ();
+			foreach (GameObject workingObject in skyCollidables) {
 				if (!workingObject) {
 					activeSkyCollidables.Remove (workingObject);
 				} else {
@@ -242,8 +242,8 @@ public class WorldController : MonoBehaviour {
 				}
 			}
 			//groundCollidable
-			GameObject[] workingArray5 = activeGroundCollidables.ToArray ();
-			foreach (GameObject workingObject in workingArray5) {
+			GameObject[] groundCollidables = activeGroundCollidables.ToArray ();
+			foreach (GameObject workingObject in groundCollidables) {
 				if (!workingObject) {
 					activeGroundCollidables.Remove (workingObject);
 				} else {
