@@ -478,8 +478,7 @@ public class WorldController : MonoBehaviour {
 		// The wait lets the deferred Destroy finish, so the tag lookup below finds the new player
 		// rather than the old one.
 		yield return new WaitForSeconds (0.01f);
-		GameObject player = playerObject;
-		Instantiate (player);
+		Instantiate (playerObject);
 		yield return new WaitForSeconds (0.01f);
 		GameObject con = GameObject.FindGameObjectWithTag("GameController");
 		// Animator speed 0 holds the player still until the next tap starts the run.
@@ -535,8 +534,7 @@ public class WorldController : MonoBehaviour {
 	{
 		// The integer Range excludes 4, so the reward is 2 or 3 lives. This replaces the current
 		// count rather than adding to it.
-		int waveCount = Random.Range (2, 4);
-		lives = waveCount;
+		lives = Random.Range (2, 4);
 		GameObject.FindGameObjectWithTag ("RewardText").GetComponent<Text> ().text = "You received " + lives + " Lives!";
 		GameObject.FindGameObjectWithTag ("RewardPanel").transform.localScale = new Vector3 (1f, 1f, 1f);
 		rewarded = true;
