@@ -11,7 +11,7 @@ using Xunit;
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job of shared/DESIGN.md, on the example's scene through the frame step.
+/// One test a job of the game, on the example's scene through the frame step.
 /// </summary>
 public class GameTests {
 	readonly WorldController world = Scene.Load (1);
