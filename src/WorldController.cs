@@ -230,8 +230,8 @@ public class WorldController : MonoBehaviour {
 				}
 			}
 			//skyCollidable
-			GameObject[] skyCollidables = activeSkyCollidables.ToArray ();
-			foreach (GameObject workingObject in skyCollidables) {
+			GameObject[] skyObstacles = activeSkyCollidables.ToArray ();
+			foreach (GameObject workingObject in skyObstacles) {
 				if (!workingObject) {
 					activeSkyCollidables.Remove (workingObject);
 				} else {
@@ -242,8 +242,8 @@ public class WorldController : MonoBehaviour {
 				}
 			}
 			//groundCollidable
-			GameObject[] groundCollidables = activeGroundCollidables.ToArray ();
-			foreach (GameObject workingObject in groundCollidables) {
+			GameObject[] groundObstacles = activeGroundCollidables.ToArray ();
+			foreach (GameObject workingObject in groundObstacles) {
 				if (!workingObject) {
 					activeGroundCollidables.Remove (workingObject);
 				} else {
